@@ -42,7 +42,7 @@ namespace UnityEngine
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
-		public static Vector3 Cross(Vector3 a, Vector3 b)
+		internal static Vector3 Cross(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
@@ -71,7 +71,7 @@ namespace UnityEngine
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		}
 
-		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			float half = angle * Mathf.Deg2Rad / 2;
 			Vector3 v = axis * (float)Math.Sin(half);
