@@ -76,7 +76,7 @@ public class GameController : MonoBehaviour {
 	}
 
 
-	void FixedUpdate () {
+	void Update () {
 		if(Input.GetButtonDown("Cancel"))
 		{
 			Restart();
