@@ -50,11 +50,11 @@ public class BoatController : MonoBehaviour {
 		timeToTurn = Random.Range(0, turnFrequency);
 		colliderRadius = collider.radius;
 
-		LeanTween.value (gameObject, (System.Action<float>)((float t) => {
+		LeanTween.value (gameObject, (float t) => {
 			Vector3 p = transform.position;
 			p.z = Mathf.Lerp(-10, surfaceOffset, t);
 			transform.position = p;
-		}), 0, 1, 2).setEase (LeanTweenType.easeOutBounce).setOnComplete (OnSpawnComplete);
+		}, 0, 1, 2).setEase (LeanTweenType.easeOutBounce).setOnComplete (OnSpawnComplete);
 		sound.PlayExternal(soundSpawn);
 	}
 
@@ -136,7 +136,7 @@ public class BoatController : MonoBehaviour {
 		if(numSailorsOnBoard <= 0)
 			return;
 
-		SailorController sailor = GameObject.Instantiate(sailorPrefab) as SailorController;
+		SailorController sailor = GameObject.Instantiate(sailorPrefab);
 		sailor.transform.position = body.position;
 
 		numSailorsOnBoard--;
@@ -151,13 +151,13 @@ public class BoatController : MonoBehaviour {
 			return;
 		isSinking = true;
 		sound.PlayExternal(soundSink);
-		LeanTween.value (gameObject, (System.Action<float>)((float t) => {
+		LeanTween.value (gameObject, (float t) => {
 			Vector3 p = transform.position;
 			p.z = Mathf.Lerp(surfaceOffset, 0.6f, t);
 			transform.position = p;
 			// The collider shrinks to nothing so a sinking boat stops blocking others.
 			collider.radius = Mathf.Lerp(colliderRadius, 0, t);
-		}), 0, 1, 1).setEase (LeanTweenType.easeInQuad).setOnComplete (OnSinkComplete);
+		}, 0, 1, 1).setEase (LeanTweenType.easeInQuad).setOnComplete (OnSinkComplete);
 	}
 
 	void OnSinkComplete()

@@ -57,7 +57,7 @@ public class GameController : MonoBehaviour {
 
 	void SpawnBoat()
 	{
-		BoatController b = GameObject.Instantiate(boatPrefab) as BoatController;
+		BoatController b = GameObject.Instantiate(boatPrefab);
 		b.transform.position = levelBounds.GetRandomInBounds(-0.5f);
 		b.transform.rotation = Quaternion.Euler(0, 0, Random.Range(0, 360));
 		b.game = this;

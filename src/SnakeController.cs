@@ -170,7 +170,7 @@ public class SnakeController : MonoBehaviour {
 
             // Colours alternate in bands of four segments; i / 4 is integer division, so segments
             // 0 to 3 use snakeColor0 and 4 to 7 use snakeColor1.
-            Color sectionColor = Mathf.FloorToInt(i / 4) % 2 == 0 ? snakeColor0 : snakeColor1;
+            Color sectionColor = (i / 4) % 2 == 0 ? snakeColor0 : snakeColor1;
             // The depth offset grows with the index so overlapping segment drawings keep a fixed
             // order.
             GeometryDraw.DrawCircle(segment.gameObject, circleCollider.offset.x, circleCollider.offset.y, circleCollider.radius, sectionColor, 0.001f * (1+i), 4);
@@ -193,8 +193,8 @@ public class SnakeController : MonoBehaviour {
         int currentIndex = numSegments;
         float offset = UnityEngine.Random.Range(0, Mathf.PI * 2);
         foreach (Rigidbody2D segment in segments) {
-            float step = offset + currentIndex / (float)(numSegments) * Mathf.PI * 4;
-            float distance = 0.2f + currentIndex / (float)(numSegments) * 0.7f;
+            float step = offset + currentIndex / (float)numSegments * Mathf.PI * 4;
+            float distance = 0.2f + currentIndex / (float)numSegments * 0.7f;
             segment.position = new Vector2(spawnPosition.x + Mathf.Cos(step) * distance, spawnPosition.y + Mathf.Sin(step) * distance);
             currentIndex--;
         }
