@@ -208,8 +208,8 @@ public class SnakeController : MonoBehaviour {
     /// Local up is the sideways axis here because segments lie along local x.
     /// </summary>
     private static Vector2 GetLateralVelocity(Rigidbody2D body) {
-        Vector2 cachedRightVector = body.transform.up;
-        return Vector2.Dot(cachedRightVector, body.velocity) * cachedRightVector;
+        Vector2 cachedUpVector = body.transform.up;
+        return Vector2.Dot(cachedUpVector, body.velocity) * cachedUpVector;
     }
 
     private static Vector2 GetForwardVelocity(Rigidbody2D body) {
