@@ -139,8 +139,7 @@ public class SnakeController : MonoBehaviour {
             Rigidbody2D segment = Instantiate(segmentPrefab);
             segment.transform.parent = transform;
 
-            Vector3 localPosition = new Vector3(segmentLength * i, 0, 0);
-            segment.transform.localPosition = localPosition;
+            segment.transform.localPosition = new Vector3(segmentLength * i, 0, 0);
 
             CircleCollider2D circleCollider = segment.GetComponent<CircleCollider2D>();
             circleCollider.radius = segmentWidth / 2;
