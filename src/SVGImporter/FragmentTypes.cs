@@ -1,5 +1,5 @@
 // Types that the SVG importer fragment names and does not hold, each in the namespace its users
-// name, with only what the fragment's lines use. No job calls into the fragment yet.
+// name, with only what the fragment's lines use. Nothing calls into the fragment yet.
 using System.Collections.Generic;
 
 namespace SVGImporter.Utils
