@@ -62,7 +62,7 @@ public class GameTests : Play
 		Assert.Equal(game.startNumBoats, Boats().Length);
 
 		Rigidbody2D[] segments = game.player.GetComponentsInChildren<Rigidbody2D>().Skip(1).ToArray();
-		Assert.Equal(12, segments.Length);
+		Assert.Equal(game.player.numSegments, segments.Length);
 		Assert.Null(segments[0].GetComponent<HingeJoint2D>());
 		Assert.Same(Head, segments[0].GetComponent<FixedJoint2D>().connectedBody);
 		for (int i = 0; i < segments.Length; i++)

@@ -42,7 +42,7 @@ public class ScriptTests : Play
 			{
 				sound.PlayRandom();
 				sound.PlayRandom();
-				Run(sound.maxFrequency + 0.02f);
+				Run(sound.maxFrequency + Time.fixedDeltaTime);
 			}
 		}).Split('\n', StringSplitOptions.RemoveEmptyEntries);
 		Assert.Equal(30, played.Length);
